@@ -164,6 +164,10 @@ public static class AnalyticsManager
 
     public static void LogEvent(string eventName, string parameters)
     {
+        if (IntPtr.Zero != m_flurryClass && IntPtr.Zero != m_logHandler)
+        {
+            JNIEnv.CallStaticVoidMethod(m_flurryClass, m_logHandler, new JValue(new Java.Lang.String(eventName + " " + parameters)));
+        }
     }
 
     public static void Banner(bool isShow)
@@ -875,6 +879,7 @@ public static class AnalyticsManager
         try
         {
             int blockCount = int.Parse(fields[5]);
+            mAd = new AdItem(fields);
         }
         catch (Exception e)
         {
