@@ -116,7 +116,7 @@ public static class AnalyticsManager
             m_bannerOperator = JNIEnv.GetStaticMethodID(m_flurryClass, "bannerOperator", "(Ljava/lang/String;)V");
             m_flurryFullPoint = JNIEnv.GetStaticMethodID(m_flurryClass, "full", "(I)V");
 
-            m_rewardAd = JNIEnv.GetStaticMethodID(m_flurryClass, "reward", "(II)V");
+            m_rewardAd = JNIEnv.GetStaticMethodID(m_flurryClass, "reward", "(I)V");
 
             m_checkRewardAd = JNIEnv.GetStaticMethodID(m_flurryClass, "checkRewardIsReady", "()Z");
 
@@ -197,14 +197,15 @@ public static class AnalyticsManager
         }
     }
 
-    public static void CheckReward()
+    public static bool CheckReward()
     {
         LogE("CheckReward");
 
         if (IntPtr.Zero != m_flurryClass && IntPtr.Zero != m_checkRewardAd)
         {
-            JNIEnv.CallStaticBooleanMethod(m_flurryClass, m_checkRewardAd);
+            return JNIEnv.CallStaticBooleanMethod(m_flurryClass, m_checkRewardAd);
         }
+        return false;
     }
 
     private static void Start()
@@ -483,7 +484,7 @@ public static class AnalyticsManager
         {
             if (IntPtr.Zero != m_flurryClass && IntPtr.Zero != m_nativeRequestParams)
             {
-                strRet = Marshal.PtrToStringAuto(JNIEnv.CallStaticObjectMethod(m_flurryClass, m_nativeRequestParams));
+                strRet = JNIEnv.GetString(JNIEnv.CallStaticObjectMethod(m_flurryClass, m_nativeRequestParams), JniHandleOwnership.TransferLocalRef);
             }
         }
         catch (Exception e)

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using Android.Content.PM;
 
 namespace Android.Runtime
@@ -25,8 +26,15 @@ namespace Android.Runtime
         }
     }
 
+    public enum JniHandleOwnership
+    {
+        TransferLocalRef
+    }
+
     // Each call is logged as "name(arg,...)" and answered from Answers, which only a test fills (else false, 0, "").
-    // The app's signing hash, "check", is never answered from the table: always 0.
+    // The app's signing hash, "check", is never answered from the table: always 0. As JNI's checks do, a call
+    // whose arguments don't match the method's signature in number fails, and an object comes back as a
+    // handle that only GetString reads.
     public static class JNIEnv
     {
         public static string AppClass = "com/google/android/gms/actions/s";
@@ -58,6 +66,11 @@ namespace Android.Runtime
         private static object Call(IntPtr method, JValue[] args, object none)
         {
             string name = mMethods[(int)method - 1];
+            string parameters = name.Substring(name.IndexOf('(') + 1, name.IndexOf(')') - name.IndexOf('(') - 1);
+            if (Regex.Matches(parameters, @"\[*(L[^;]*;|[ZBCSIJFD])").Count != args.Length)
+            {
+                throw new Exception("JNI DETECTED ERROR IN APPLICATION: wrong number of arguments for " + name);
+            }
             name = name.Substring(0, name.IndexOf('('));
             lock (Calls)
             {
@@ -84,7 +97,15 @@ namespace Android.Runtime
 
         public static IntPtr CallStaticObjectMethod(IntPtr type, IntPtr method, params JValue[] args)
         {
-            return Marshal.StringToHGlobalAuto((string)Call(method, args, ""));
+            return GCHandle.ToIntPtr(GCHandle.Alloc(new Java.Lang.String((string)Call(method, args, ""))));
+        }
+
+        public static string GetString(IntPtr handle, JniHandleOwnership transfer)
+        {
+            GCHandle reference = GCHandle.FromIntPtr(handle);
+            string text = reference.Target.ToString();
+            reference.Free();
+            return text;
         }
     }
 }
