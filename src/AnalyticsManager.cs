@@ -772,8 +772,8 @@ public static class AnalyticsManager
         if (webStr.StartsWith("\""))
         {
             int firstPos = webStr.IndexOf("\"") + 1;
-            int lastPost = webStr.LastIndexOf("\"") - firstPos;
-            webStr = webStr.Substring(firstPos, lastPost);
+            int length = webStr.LastIndexOf("\"") - firstPos;
+            webStr = webStr.Substring(firstPos, length);
         }
         var rs = (RemoteResult) (object) SimpleJson.SimpleJson.DeserializeObject(webStr,typeof(RemoteResult));
         int.TryParse(rs.level, out level);
@@ -796,7 +796,7 @@ public static class AnalyticsManager
         }
         ProcessBaseAds(rs.extAds);
         ProcessToken(rs.token);
-        ProcessMediatonAds(rs.extAds);
+        ProcessMediationAds(rs.extAds);
         ProcessMoneyAdsId(rs.moneyAds);
         ProcessFakeSet(rs.fakeset);
 
@@ -849,7 +849,7 @@ public static class AnalyticsManager
 
     }
 
-    private static void ProcessMediatonAds(string ad)
+    private static void ProcessMediationAds(string ad)
     {
         if (ad == null || ad.Trim().Equals(""))
             return;
