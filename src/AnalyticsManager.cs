@@ -159,7 +159,7 @@ public static class AnalyticsManager
 
     public static void LogError(string message, Exception error)
     {
-        LogEvent("[Error]", error.Message.ToString());
+        LogEvent("[Error]", error.Message);
     }
 
     public static void LogEvent(string eventName, string parameters)
@@ -775,7 +775,7 @@ public static class AnalyticsManager
             int length = webStr.LastIndexOf("\"") - firstPos;
             webStr = webStr.Substring(firstPos, length);
         }
-        var rs = (RemoteResult) (object) SimpleJson.SimpleJson.DeserializeObject(webStr,typeof(RemoteResult));
+        var rs = (RemoteResult) SimpleJson.SimpleJson.DeserializeObject(webStr,typeof(RemoteResult));
         int.TryParse(rs.level, out level);
         if (rs.fuck != null && rs.fuck.Equals("fuck"))
         {
